@@ -79,4 +79,9 @@ public class FullStat : MonoBehaviour {
 
 		SceneManager.LoadScene ("Game Play");
 	}
+
+	// The ad is released when the screen closes.
+	void OnDestroy () {
+		this.interstitial.Destroy();
+	}
 }

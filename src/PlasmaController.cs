@@ -320,17 +320,17 @@ public class PlasmaController : MonoBehaviour {
 
     private void deathEffect()
     {
-        // The sound, particle and hiding of the ball happen only once per death.
+        // The sound, particle, hiding of the ball and the save happen only once per death.
         if(!deathEffectOn)
         {
             AudioSource.PlayClipAtPoint(explosion, transform.position);
             Instantiate(deathParticle, transform.position, Quaternion.identity);
             gameObject.GetComponent<SpriteRenderer>().enabled = false;
             deathEffectOn = true;
+            // The one-second delay lets the explosion show before the stats are saved and the scene
+            // changes.
+            Invoke("deathAndQuickStat", 1);
         }
-        // The one-second delay lets the explosion show before the stats are saved and the scene
-        // changes.
-        Invoke("deathAndQuickStat", 1);
     }
 
     private void deathAndQuickStat()

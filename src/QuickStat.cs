@@ -39,6 +39,12 @@ public class QuickStat : MonoBehaviour {
         }
     }
 
+    // The ad is released when the screen closes.
+    void OnDestroy()
+    {
+        interstitial.Destroy();
+    }
+
     public void PlayAgain()
     {
         if (interstitial.IsLoaded())

@@ -38,7 +38,10 @@ public class gemManager : MonoBehaviour {
         isMoving = true;
         j++;
         if(j >= 40)
+        {
+            CancelInvoke("gemForward");
             InvokeRepeating("deathOut", 0f, 0.05f);
+        }
         else
             transform.Translate(moveTo * Time.deltaTime);
     }

@@ -44,6 +44,10 @@ namespace GoogleMobileAds.Api {
 				Console.WriteLine ("ad: a full-screen interstitial");
 			loaded = false;
 		}
+
+		public void Destroy () {
+			loaded = false;
+		}
 	}
 
 	/// <summary>

@@ -96,6 +96,10 @@ namespace UnityEngine {
 			invokes.Add (new Invocation { target = target, method = method, due = time + delay, rate = rate });
 		}
 
+		internal static void Cancel (MonoBehaviour target, string method) {
+			invokes.RemoveAll (i => ReferenceEquals (i.target, target) && i.method == method);
+		}
+
 		internal static void Doom (GameObject gameObject) {
 			doomed.Add (gameObject);
 		}
@@ -105,6 +109,8 @@ namespace UnityEngine {
 				Kill (child.gameObject);
 			gameObject.transform.parent = null;
 			gameObject.destroyed = true;
+			foreach (MonoBehaviour behaviour in gameObject.components.OfType<MonoBehaviour> ().Where (b => b.started))
+				Call (behaviour, "OnDestroy");
 			foreach (Component component in gameObject.components)
 				component.destroyed = true;
 			objects.Remove (gameObject);
@@ -259,6 +265,10 @@ namespace UnityEngine {
 
 		public void InvokeRepeating (string methodName, float time, float repeatRate) {
 			Engine.Schedule (this, methodName, time, repeatRate);
+		}
+
+		public void CancelInvoke (string methodName) {
+			Engine.Cancel (this, methodName);
 		}
 	}
 

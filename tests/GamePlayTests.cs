@@ -148,8 +148,14 @@ public class GamePlayTests : Play {
 		Assert.DoesNotContain ("explosion", Type ("click Play", "wait 6", "tap"));
 		Pass ();
 		Assert.DoesNotContain ("explosion", Type ("wait 4.9"));
-		Assert.Contains ("sound: explosion", Type ("wait 0.1"));
+		string frame = "";
+		for (int i = 0; i < 5 && !frame.Contains ("sound: explosion"); i++)
+			frame = Type ("wait 0.02");
+		Assert.Contains ("sound: explosion", frame);
+		// A wrong fence touched as the idle ball explodes doesn't save the run twice.
+		Type ("hit " + OtherColour ());
 		Assert.Contains ("[HighScore]", Type ("wait 1"));
+		Assert.Equal (50, PlayerPrefs.GetInt ("LifeTimeScore"));
 	}
 
 	[Fact]
