@@ -20,7 +20,7 @@ public class FenceManager : MonoBehaviour {
 		// The first fence is always an A5, placed 3 units above the object tagged "PlasmaMain".
 		// That object must exist in the scene when Start runs.
 		GameObject plasmaMain=GameObject.FindGameObjectWithTag("PlasmaMain");
-		GameObject newFence=Instantiate(plasmaFenceA5,new Vector3(0f,plasmaMain.transform.position.y+3f),Quaternion.identity);
+		Instantiate(plasmaFenceA5,new Vector3(0f,plasmaMain.transform.position.y+3f),Quaternion.identity);
 
 		// buildNextFence reads the prefabs through Instance, so it must not be called before this
 		// Start has run.

@@ -592,8 +592,7 @@ public class Level {
 		int[] done = new int[3];
 
 		//Get objectives of given Level ID
-		Level level = new Level ();
-		Objective[] objs = level.getObjective (nextLevelId);
+		Objective[] objs = getObjective (nextLevelId);
 
 		//Fetching status of objectives
 		for (int i = 0; i < 3; i++) {

@@ -95,7 +95,7 @@ public class ObjectivesController : MonoBehaviour {
 	private void setObjDoneBar(int done, int target, Image bar){
 
 		// The bar is the done-to-target ratio. Example: 350 of 700 gives x scale 0.5.
-		float now = (float)done / (float)target;
+		float now = (float)done / target;
 
 		// Capped at 1 so overshooting the target does not stretch the bar.
 		if (now >= 1)

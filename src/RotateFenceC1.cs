@@ -19,7 +19,6 @@ public class RotateFenceC1: MonoBehaviour {
             if (transform.rotation.z >= 0.7f || transform.rotation.z < 0)
                 rotateFactor = -rotateFactor;
             rorateZ += rotateFactor;
-            Quaternion temp = Quaternion.Euler(0f, 0f, rorateZ);
-            transform.rotation = temp;        
+            transform.rotation = Quaternion.Euler(0f, 0f, rorateZ);
     }
 }
